@@ -1,0 +1,15 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Common.Api {
+
+
+ /// <summary>
+ /// R must implement Result, so onResult can always read its Status.
+ /// </summary>
+ public interface ResultCallback<R> where R : Result {
+   void onResult(R arg_Result_1);
+
+
+ }
+
+}

@@ -1,0 +1,18 @@
+namespace Com.Google.Android.Gms.Games.Stats {
+ /// <summary>
+ /// Read-only player statistics, obtained through Stats_LoadPlayerStatsResult.
+ /// </summary>
+ public interface PlayerStats {
+   float getAverageSessionLength();
+   float getChurnProbability();
+   int getDaysSinceLastPlayed();
+   int getNumberOfPurchases();
+   int getNumberOfSessions();
+   float getSessionPercentile();
+   float getSpendPercentile();
+   float getSpendProbability();
+   float getHighSpenderProbability();
+   float getTotalSpendNext28Days();
+ }
+
+}
