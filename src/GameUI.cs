@@ -257,6 +257,7 @@ public class GameUI : MonoBehaviour {
 			Var.voiceAnalisys[i] = Random.Range(20, 101);
 		}
 		Var.AllUserPoint += (int)Var.userPoints;
+		PlayerPrefs.SetInt("AllUserPoint", Var.AllUserPoint);
 		sourceVideo.Stop();
 		Kul.SetBool("show", true);
 		Invoke("onOk", 1.5f);

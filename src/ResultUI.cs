@@ -140,6 +140,7 @@ public class ResultUI : MonoBehaviour
         // The undoubled score is added to the total, so the total gains the bonus half; then the
         // shown score is doubled and reported again.
         Var.AllUserPoint += (int)Var.userPoints;
+        PlayerPrefs.SetInt("AllUserPoint", Var.AllUserPoint);
         Var.userPoints *= 2;
         TextPoints.text = ((int)Var.userPoints).ToString();
         SetScore();

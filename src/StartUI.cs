@@ -12,10 +12,12 @@ public class StartUI : MonoBehaviour
     void Awake()
     {
         // Russian system language selects ru; every other language falls back to Eng.
-        if (Application.systemLanguage == SystemLanguage.Russian) Localizator.activeLanguage = Language.ru;
-        else Localizator.activeLanguage = Language.Eng;
+        if (Application.systemLanguage == SystemLanguage.Russian) Localizator.activeLanguage = Localizator.Language.RUS;
+        else Localizator.activeLanguage = Localizator.Language.ENG;
         // dust is kept across scene loads, so it should be created only once.
         DontDestroyOnLoad(dust);
+        GooglePlayGames.PlayGamesPlatform.Activate();
+        Social.localUser.Authenticate((bool success) => { });
     }
 	void Start () {
         if (Var.StoreNoAds == 0) NorvaRixAdsIcon.Show();
