@@ -163,6 +163,7 @@ public class Localizator{
 				{ "rule1_0", "Click to go to the scene!"},
 				{ "rule1_2", "Here you will see your rating!"},
 				{ "rule1_3", "Good luck! New records!"},
+				{ "rule1_4", "Click to start your performance!"},
 				{ "rule2_0", "Try to find your favorite song!"},
 				{ "rule3_1", "Click to start karaoke"},
 				{ "rule3_3", "Click to start recording"},

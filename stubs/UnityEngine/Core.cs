@@ -115,12 +115,14 @@ namespace UnityEngine
         {
             var c = new T { gameObject = this };
             components.Add(c);
+            if (prefab) return c;
             if (Host.building) Host.pendingAwake.Add(c);
-            else if (!prefab && activeInHierarchy) c.DoAwake();
+            else if (activeInHierarchy) c.DoAwake();
             return c;
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public static GameObject Find(string name) =>
             Host.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
@@ -287,7 +289,7 @@ namespace UnityEngine
             var awake = pendingAwake.ToList();
             pendingAwake.Clear();
             foreach (Component c in awake)
-                if (!c.gameObject.destroyed && c.gameObject.activeInHierarchy) c.DoAwake();
+                if (!c.gameObject.destroyed && !c.gameObject.prefab && c.gameObject.activeInHierarchy) c.DoAwake();
         }
 
         static GameObject Root(this GameObject g) => g.transform.parent == null ? g : g.transform.parent.gameObject.Root();
