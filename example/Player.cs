@@ -38,8 +38,8 @@ public static class Player
                 Tap(target, words.Length > 2 ? words[2] : null);
                 Host.Step();
                 break;
-            case "type" when target != null && words.Length > 2:
-                if (target.GetComponent<InputField>() is InputField field) field.text = words[2];
+            case "type" when target != null:
+                if (target.GetComponent<InputField>() is InputField field) field.text = words.Length > 2 ? words[2] : "";
                 else if (target.GetComponent<Slider>() is Slider slider) slider.value = float.Parse(words[2]);
                 else Console.WriteLine("cannot type into " + words[1]);
                 Host.Step();

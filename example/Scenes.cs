@@ -224,7 +224,7 @@ public static class Scenes
         ui.Lock = Go("Lock", detail).AddComponent<Image>();
         ui.DoublePoints = Btn("BtnX2", null, ui.onClickDoublePoints);
         ui.x2 = ui.DoublePoints.AddComponent<Animator>();
-        ui.Lock_2 = Go("Lock", ui.DoublePoints).AddComponent<Image>();
+        ui.Lock_2 = Go("Lock2", ui.DoublePoints).AddComponent<Image>();
         ui.Points = Go("Points").AddComponent<Animator>();
         ui.Save = Btn("BtnSave", null, ui.onClickBtnSave, "save").AddComponent<Animator>();
         ui.Share = Btn("BtnShare", null, ui.onClickShare).AddComponent<Animator>();
