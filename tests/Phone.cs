@@ -65,6 +65,8 @@ static class Phone
 
     public static string Text(string name) => Find(name).GetComponent<Text>().text;
 
+    public static string Snack() => Find("Snackbox").transform.Find("Text").GetComponent<Text>().text;
+
     /// <summary>From the Start screen to the Game screen with the n-th "karaoke" track, its video prepared.</summary>
     public static void ToGame(int track = 0)
     {
