@@ -63,9 +63,15 @@ static class Phone
 
     public static GameObject Find(string name) => Host.Scene.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 
-    public static string Text(string name) => Find(name).GetComponent<Text>().text;
+    /// <summary>The text of an object, or of a path below one ("TextInfo/Text").</summary>
+    public static string Text(string path)
+    {
+        string[] parts = path.Split('/', 2);
+        Transform found = Find(parts[0]).transform;
+        return (parts.Length > 1 ? found.Find(parts[1]) : found).GetComponent<Text>().text;
+    }
 
-    public static string Snack() => Find("Snackbox").transform.Find("Text").GetComponent<Text>().text;
+    public static string Snack() => Text("Snackbox/Text");
 
     /// <summary>From the Start screen to the Game screen with the n-th "karaoke" track, its video prepared.</summary>
     public static void ToGame(int track = 0)

@@ -214,14 +214,12 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            Task<byte[]> request = Fetch(url);
-            request.ContinueWith(t =>
+            Host.Track(Fetch(url).ContinueWith(t =>
             {
                 if (t.IsFaulted) error = t.Exception.InnerException.Message;
                 else bytes = t.Result;
                 isDone = true;
-            }).Wait(0);
-            Host.Track(request);
+            }));
         }
 
         internal static Task<byte[]> Fetch(string url)
