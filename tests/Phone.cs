@@ -7,6 +7,7 @@ using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -61,6 +62,14 @@ static class Phone
         return said;
     }
 
+    /// <summary>Lets game time pass until a background thread's work shows, for ten seconds of real time at most.</summary>
+    public static void WaitUntil(Func<bool> done)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < 10) Host.Step();
+        Assert.True(done());
+    }
+
     public static GameObject Find(string name) => Host.Scene.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 
     /// <summary>The text of an object, or of a path below one ("TextInfo/Text").</summary>
@@ -83,7 +92,7 @@ static class Phone
     public static void ToResult()
     {
         ToGame();
-        Do("tap BtnPlay", "tap BtnRec", "wait 3.95", "tap BtnRec", "tap BtnSave", "wait 2");
+        Do("tap BtnPlay", "tap BtnRec", "wait 4.1", "tap BtnSave", "wait 2");
     }
 
     /// <summary>Ten seconds of a 440 Hz tone, 16-bit mono WAV at 44100 Hz: what the microphone hears.</summary>
