@@ -64,7 +64,7 @@ public static class Player
         }
     }
 
-    static GameObject Find(string spec)
+    public static GameObject Find(string spec)
     {
         string[] parts = spec.Split('#');
         int n = parts.Length > 1 && int.TryParse(parts[1], out int k) ? k : 1;

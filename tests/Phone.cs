@@ -70,7 +70,7 @@ static class Phone
         Assert.True(done());
     }
 
-    public static GameObject Find(string name) => Host.Scene.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+    public static GameObject Find(string name) => Player.Find(name);
 
     /// <summary>The text of an object, or of a path below one ("TextInfo/Text").</summary>
     public static string Text(string path)

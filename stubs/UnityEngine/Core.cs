@@ -198,6 +198,7 @@ namespace UnityEngine
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal float resumeAt;
+        internal int frame;
     }
 
     public class MonoBehaviour : Behaviour
@@ -235,6 +236,7 @@ namespace UnityEngine
         public const float FrameTime = 1f / 30f;
         public static string sceneName = "";
         public static bool quit;
+        static int frameCount;
         internal static bool building, backPressed;
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Component> pendingAwake = new List<Component>();
@@ -322,6 +324,7 @@ namespace UnityEngine
 
         public static void Step()
         {
+            frameCount++;
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             var actions = nextFrame.ToList();
@@ -363,6 +366,7 @@ namespace UnityEngine
         {
             if (!coroutines.Contains(co)) return;
             if (!Alive(co.owner)) { coroutines.Remove(co); return; }
+            if (co.frame == frameCount && co.waitFor is not WaitForEndOfFrame) return;
             switch (co.waitFor)
             {
                 case WaitForSeconds _ when Time.time < co.resumeAt - 0.0001f: return;
@@ -373,6 +377,7 @@ namespace UnityEngine
 
         internal static void Advance(Coroutine co)
         {
+            co.frame = frameCount;
             while (co.stack.Count > 0)
             {
                 IEnumerator top = co.stack.Peek();
