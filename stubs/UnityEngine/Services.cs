@@ -197,7 +197,7 @@ namespace UnityEngine.Purchasing
                 return;
             }
             var catalog = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "store.catalog"))
-                .Select(l => l.Split('|')).ToDictionary(f => f[0]);
+                .Where(l => !l.StartsWith("#")).Select(l => l.Split('|')).ToDictionary(f => f[0]);
             store = new Store { listener = listener };
             foreach (ProductDefinition d in builder.products)
                 store.products.all.Add(new Product

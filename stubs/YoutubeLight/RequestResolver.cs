@@ -23,7 +23,13 @@ namespace YoutubeLight
     {
         public List<VideoInfo> videoInfos = new List<VideoInfo>();
 
-        class Stream { public string url, type, s; public int resolution; }
+        class Stream
+        {
+            public string url { get; set; }
+            public string type { get; set; }
+            public string s { get; set; }
+            public int resolution { get; set; }
+        }
 
         /// <summary>Fills videoInfos with the video's MP4 streams, then calls back; a failed request never calls back.</summary>
         public IEnumerator GetDownloadUrls(Action callback, string videoID, bool decryptSignature)

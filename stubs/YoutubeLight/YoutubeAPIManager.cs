@@ -15,7 +15,7 @@ public class YoutubeAPIManager : MonoBehaviour
 
     internal static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true };
 
-    class SearchAnswer { public YoutubeData[] items; }
+    class SearchAnswer { public YoutubeData[] items { get; set; } }
 
     /// <summary>One page of results for the keyword; the callback gets none when the request fails.</summary>
     public void Search(string keyword, int page, YoutubeSearchOrderFilter order, YoutubeSafeSearchFilter safeSearch, Action<YoutubeData[]> callback)

@@ -40,7 +40,7 @@ public static class VideoSite
         return listener;
     }
 
-    static string[][] Catalog() => File.ReadAllLines(Path.Combine(Folder, "catalog.txt")).Select(l => l.Split('|')).ToArray();
+    static string[][] Catalog() => File.ReadAllLines(Path.Combine(Folder, "catalog.txt")).Where(l => !l.StartsWith("#")).Select(l => l.Split('|')).ToArray();
 
     /// <summary>The signature that a ciphered stream wants; the stream list gives it reversed.</summary>
     static string Signature(string id) => "sig" + id + "ok";
