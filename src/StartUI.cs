@@ -11,7 +11,7 @@ public class StartUI : MonoBehaviour
     public GameObject DialRating, PanelStore, ButtonMoreGames;
     void Awake()
     {
-        // Russian system language selects ru; every other language falls back to Eng.
+        // Russian system language selects RUS; every other language falls back to ENG.
         if (Application.systemLanguage == SystemLanguage.Russian) Localizator.activeLanguage = Localizator.Language.RUS;
         else Localizator.activeLanguage = Localizator.Language.ENG;
         // dust is kept across scene loads, so it should be created only once.

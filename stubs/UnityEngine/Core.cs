@@ -75,8 +75,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object =>
             Host.objects.Where(g => !g.destroyed && g.activeInHierarchy)
                 .SelectMany(g => g.components).OfType<T>().Where(c => !c.destroyed).ToArray();
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -93,8 +91,6 @@ namespace UnityEngine
             components.Add(transform);
             Host.objects.Add(this);
         }
-
-        public GameObject gameObject => this;
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -152,8 +148,6 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 eulerAngles;
 
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public void SetParent(Transform newParent)
@@ -216,8 +210,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) => Host.coroutines.RemoveAll(c => c.routine == routine);
-
-        public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public sealed class WaitForSeconds

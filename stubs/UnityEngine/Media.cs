@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24, RGBA32 }
+    public enum TextureFormat { RGB24 }
 
     public class Texture2D : Object
     {
