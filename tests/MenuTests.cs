@@ -11,7 +11,7 @@ public class MenuTests
         Assert.Equal("Menu", Host.sceneName);
         Assert.Contains("Ads: rewarded video shown", Phone.Said());
         Assert.Null(Phone.Find("Lock"));
-        Assert.Equal(1, PlayerPrefs.GetInt("closeBtnMic", 1) + 1);
+        Assert.Equal(0, PlayerPrefs.GetInt("closeBtnMic", 1));
         Phone.Do("tap BtnMic", "wait 2");
         Assert.Equal("Mic", Host.sceneName);
         Phone.Do("back", "wait 2", "tap BtnGallery", "wait 2");

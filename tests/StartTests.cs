@@ -85,7 +85,9 @@ public class StartTests
         Assert.DoesNotContain("interstitial", Phone.Said());
         Phone.Start(fresh: false);
         Assert.Null(Phone.Find("BtnNoAds"));
-        Assert.DoesNotContain("banner shown", Phone.Said());
+        string said = Phone.Said();
+        Assert.DoesNotContain("banner shown", said);
+        Assert.DoesNotContain("cross-promo", said);
     }
 
     [Fact]
