@@ -1,5 +1,6 @@
 // The start's player: takes the player's actions, one a line, and does them on the running game.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -93,8 +94,24 @@ public static class Player
     static void Show(GameObject go, string indent)
     {
         string text = go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text;
-        Console.WriteLine(indent + go.name + (string.IsNullOrEmpty(text) ? "" : ": " + text.Replace("\n", " ")));
+        Console.WriteLine(indent + go.name + (string.IsNullOrEmpty(text) ? "" : ": " + text.Replace("\n", " ")) + Effects(go));
         foreach (Transform child in go.transform)
             if (child.gameObject.activeSelf && child.localScale.x != 0) Show(child.gameObject, indent + "  ");
     }
+
+    /// <summary>What the phone's screen and speaker give for the object, each in brackets.</summary>
+    static string Effects(GameObject go)
+    {
+        var said = new List<string>();
+        if (go.GetComponent<Image>()?.sprite is Sprite sprite) said.Add(Short(sprite.name));
+        if (go.transform.localScale.y != 1) said.Add("height " + go.transform.localScale.y.ToString("0.##"));
+        float turn = (go.transform.eulerAngles.z % 360 + 360) % 360;
+        if (turn != 0) said.Add("turned " + turn.ToString("0") + "°");
+        if (go.GetComponent<Animator>()?.lastTrigger is string trigger) said.Add(trigger);
+        foreach (AudioSource source in go.GetComponents<AudioSource>().Where(s => s.isPlaying))
+            said.Add("playing " + Short(source.clip.name) + " at " + source.time.ToString("0.0") + " of " + source.clip.length.ToString("0.0") + " s");
+        return string.Concat(said.Select(s => " [" + s + "]"));
+    }
+
+    static string Short(string name) => name.Substring(name.LastIndexOf('/') + 1);
 }

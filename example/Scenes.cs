@@ -110,7 +110,9 @@ public static class Scenes
         ui.Kul = Curtain();
         ui.DialRating = RatingDialog();
         ui.PanelStore = store;
-        Btn("BtnStart", null, ui.onClickStart, "start");
+        GameObject start = Btn("BtnStart", null, ui.onClickStart, "start");
+        start.AddComponent<Animator>();
+        start.AddComponent<ShineRandom>();
         ui.ButtonMoreGames = Btn("BtnMoreGames", null, ui.onClickMoreGames, "more");
         ui.ButtonMoreGames.SetActive(false);
         Btn("BtnRate", null, ui.onClickRating, "rating");
@@ -214,6 +216,7 @@ public static class Scenes
         ResultUI ui = root.AddComponent<ResultUI>();
         root.AddComponent<Screenshot>();
         ui.Kul = Curtain();
+        Go("Shine").AddComponent<Shine>().speed = 30;
         ui.TextPoints = Label("TextPoints", null);
         ui.TextResult = Label("TextResult", null);
         ui.Wave = Go("Wave").AddComponent<Image>();

@@ -125,6 +125,8 @@ namespace UnityEngine
 
         float position => pausedAt >= 0 ? pausedAt : Time.time - startedAt;
 
+        public float time => position;
+
         public bool isPlaying => playing && pausedAt < 0 && clip != null && position < clip.length;
 
         public void Play()
