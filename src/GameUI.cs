@@ -170,6 +170,8 @@ public class GameUI : MonoBehaviour {
 	private void prepareMic() {
 		if (Microphone.devices.Length <= 0) {
 			FindObjectOfType<Snackbox>().ShowMessage(Localizator.GetTextValue("msg_mic"));
+			isRec = false;
+			progressSlider.interactable = true;
 		} else {
 			Microphone.GetDeviceCaps(null, out minFreq, out maxFreq);
 
@@ -273,6 +275,7 @@ public class GameUI : MonoBehaviour {
 		if (isPlay || isRec) {
 			sourceVideo.Stop();
 		}
+		if (isRec) Microphone.End(null);
 		Kul.SetBool("show", true);
 		Invoke("onBtnBack", 1.5f);
 	}

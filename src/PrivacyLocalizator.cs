@@ -683,7 +683,7 @@ public static class PrivacyLocalizator
             }
             else if (Application.systemLanguage == SystemLanguage.Hungarian)
             {
-                activeLanguage = Language.English;
+                activeLanguage = Language.Vengerski;
             }
             else if (Application.systemLanguage == SystemLanguage.Icelandic)
             {
@@ -695,7 +695,7 @@ public static class PrivacyLocalizator
             }
             else if (Application.systemLanguage == SystemLanguage.Italian)
             {
-                activeLanguage = Language.English;
+                activeLanguage = Language.Italian;
             }
             else if (Application.systemLanguage == SystemLanguage.Japanese)
             {
@@ -780,14 +780,14 @@ public static class PrivacyLocalizator
 		// Start from the empty string, so a failed lookup returns "" rather than null.
 		string value = string.Empty;
 
-		// The indexer throws KeyNotFoundException when the language has no table or the table
-		// lacks the key, and ArgumentNullException for a null key. The catch turns all of these
-		// into an empty result. Most tables hold only six keys, so PersonalAds, Denied.Window and
-		// Decline come back empty for them. For example, Korean with "PrivacyPolicy.Decline"
-		// returns "".
+		// A key that the language's table lacks is taken from the English table: most tables hold
+		// only six keys, so for example Korean with "PrivacyPolicy.Decline" returns "Decline".
+		// The indexer throws KeyNotFoundException when the language has no table or English lacks
+		// the key too, and ArgumentNullException for a null key. The catch turns these into an
+		// empty result.
 		try
 		{
-			value = _localizedTexts[activeLanguage][key];
+			value = _localizedTexts[activeLanguage].TryGetValue(key, out string text) ? text : _localizedTexts[Language.English][key];
 		}
 		catch (Exception ex)
 		{
@@ -813,11 +813,11 @@ public static class PrivacyLocalizator
         // activeLanguage or the detection flag.
         string value = string.Empty;
 
-        // The same rule as GetTextValue applies here: a missing language table, a missing key or a
-        // null key is caught and gives an empty string.
+        // The same rule as GetTextValue applies here: a key missing from the table comes from
+        // English; a missing language table, a key English lacks too or a null key gives "".
         try
         {
-            value = _localizedTexts[lang][key];
+            value = _localizedTexts[lang].TryGetValue(key, out string text) ? text : _localizedTexts[Language.English][key];
         }
         catch (Exception ex)
         {

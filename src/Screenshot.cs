@@ -71,6 +71,7 @@ public class Screenshot : MonoBehaviour
 
         //получение байтов
         byte[] bytes = tt.EncodeToPNG();
+        Destroy(tt);
 
         //пути
         filePath = Path.Combine(Application.persistentDataPath, filename + ".png");
@@ -88,6 +89,7 @@ public class Screenshot : MonoBehaviour
 
         //получение байтов
         byte[] bytes = tt.EncodeToPNG();
+        Destroy(tt);
 
         //пути
         filePath = Path.Combine(Application.persistentDataPath, filename + ".png");

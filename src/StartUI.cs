@@ -81,7 +81,7 @@ public class StartUI : MonoBehaviour
     }
     void LateUpdate()
     {
-        // Back on the title screen quits the app.
-        if(Input.GetButtonDown("Cancel")) Application.Quit();
+        // Back on the title screen quits the app; while the store panel is open, its own back closes it.
+        if(Input.GetButtonDown("Cancel") && FindObjectOfType<StoreUI>() == null) Application.Quit();
     }
 }

@@ -12,6 +12,7 @@ public class Track : MonoBehaviour,IPointerClickHandler {
 	string videoId;
 	string thumbUrl;
 	string videoTitle;
+	Sprite thumbSprite;
 
 	public void SetInfo(string name,string singer,string id, string thumb){
 		// The title is kept separately so onClickSing has it even if the label text changes.
@@ -34,7 +35,10 @@ public class Track : MonoBehaviour,IPointerClickHandler {
 		// downloaded image.
 		Texture2D thumb = new Texture2D(100, 100);
         www.LoadImageIntoTexture(thumb);
-		videoThumb.sprite = Sprite.Create(thumb,new Rect(0,0,thumb.width,thumb.height),new Vector2(0.5f,0.5f),100);
+		www.Dispose();
+		// The thumbnail of the row's last search is released before its replacement is shown.
+		if (thumbSprite != null) { Destroy(thumbSprite.texture); Destroy(thumbSprite); }
+		videoThumb.sprite = thumbSprite = Sprite.Create(thumb,new Rect(0,0,thumb.width,thumb.height),new Vector2(0.5f,0.5f),100);
 	}
 	public void onClickSing(){
 		Var.nameTrack = videoTitle;

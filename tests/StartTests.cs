@@ -55,6 +55,7 @@ public class StartTests
         Assert.NotNull(Phone.Find("BtnNoAds"));
         Phone.Do("back");
         Assert.Null(Phone.Find("PanelStore(Clone)"));
+        Assert.False(Host.quit);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,9 +11,9 @@ public class TutorialTests
     {
         Phone.Start();
         Phone.Do("tap BtnStart", "wait 2.6");
-        Assert.Equal("Click to go to the scene!", Tutorial("TutorialMenu"));
+        Assert.Equal("Here you can choose your microphone", Tutorial("TutorialMenu"));
         Phone.Do("tap TutorialMenu", "tap TutorialMenu");
-        Assert.Equal("Good luck! New records!", Tutorial("TutorialMenu"));
+        Assert.Equal("Saved recordings will be kept here", Tutorial("TutorialMenu"));
         Phone.Do("tap TutorialMenu");
         Assert.Equal("Click to start your performance!", Tutorial("TutorialMenu"));
         Phone.Do("tap TutorialMenu", "wait 2");
@@ -73,5 +74,18 @@ public class TutorialTests
         System.Environment.SetEnvironmentVariable("SYSTEM_LANGUAGE", "Russian");
         PrivacyLocalizator.GetTextValue("PrivacyPolicy.CheckConnection");
         Assert.Equal(PrivacyLocalizator.Language.Germany, PrivacyLocalizator.activeLanguage);
+        Assert.Equal("Controllare la connessione", Privacy("Italian", "PrivacyPolicy.CheckConnection"));
+        Assert.Equal("Ellenőriz a kapcsolatot", Privacy("Hungarian", "PrivacyPolicy.CheckConnection"));
+        Assert.Equal("Decline", Privacy("Korean", "PrivacyPolicy.Decline"));
+        Assert.Equal("Decline", PrivacyLocalizator.GetTextValueForLanguage("PrivacyPolicy.Decline", PrivacyLocalizator.Language.Thai));
+        Assert.Equal("", Privacy("Korean", "missing"));
+    }
+
+    /// <summary>A text from PrivacyLocalizator as a new run on a phone in that language finds it.</summary>
+    static string Privacy(string language, string key)
+    {
+        typeof(PrivacyLocalizator).GetField("LanguageDefined", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        System.Environment.SetEnvironmentVariable("SYSTEM_LANGUAGE", language);
+        return PrivacyLocalizator.GetTextValue(key);
     }
 }
