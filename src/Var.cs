@@ -64,14 +64,14 @@ public class Var : MonoBehaviour {
 		}
 
         closeBtnMic = PlayerPrefs.GetInt("closeBtnMic", 1);
-        currentMic = PlayerPrefs.GetInt("currentMic", 0); ;
+        currentMic = PlayerPrefs.GetInt("currentMic", 0);
 
 
         ruleMenu = PlayerPrefs.GetInt("ruleMenu", 0);
-        ruleTrack = PlayerPrefs.GetInt("ruleTrack", 0); ;
-        ruleGame = PlayerPrefs.GetInt("ruleGame", 0); ;
-        ruleResult = PlayerPrefs.GetInt("ruleResult", 0); ;
-        countRating = PlayerPrefs.GetInt("countRating", 0); ;
+        ruleTrack = PlayerPrefs.GetInt("ruleTrack", 0);
+        ruleGame = PlayerPrefs.GetInt("ruleGame", 0);
+        ruleResult = PlayerPrefs.GetInt("ruleResult", 0);
+        countRating = PlayerPrefs.GetInt("countRating", 0);
         StoreNoAds = PlayerPrefs.GetInt("StoreNoAds", 0);
         StoreUnlockContent = PlayerPrefs.GetInt("StoreUnlockContent", 0);
     }
