@@ -79,7 +79,7 @@ public class GameUI : MonoBehaviour {
 	}
 
 	public void SetLenghtVideo() {
-		totalVideoDuration = Mathf.RoundToInt((float)sourceVideo.frameCount / sourceVideo.frameRate);
+		totalVideoDuration = Mathf.RoundToInt(sourceVideo.frameCount / sourceVideo.frameRate);
 		progressSlider.maxValue = totalVideoDuration;
 		totalTimeString.text = FormatTime(Mathf.RoundToInt(totalVideoDuration));
 	}
@@ -191,7 +191,7 @@ public class GameUI : MonoBehaviour {
 
 	IEnumerator SetPoints() {
 		while (isRec) {
-			Var.userPoints += 1 * Var.micPoints[Var.currentMic];
+			Var.userPoints += Var.micPoints[Var.currentMic];
 			Points.transform.Find("TextPoints").GetComponent<Text>().text = ((int)Var.userPoints).ToString();
 			yield return new WaitForSeconds(1);
 		}
