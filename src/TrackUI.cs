@@ -79,7 +79,7 @@ public class TrackUI : MonoBehaviour
                 {
                     videoListUI[i].gameObject.SetActive(true);
                     //Заполняем список полученными из резул. поиска значнениями
-                    videoListUI[i].GetComponent<Track>().SetInfo(results[i].snippet.title, results[i].snippet.channelTitle, results[i].id, results[i].snippet.thumbnails.defaultThumbnail.url);
+                    videoListUI[i].SetInfo(results[i].snippet.title, results[i].snippet.channelTitle, results[i].id, results[i].snippet.thumbnails.defaultThumbnail.url);
                 }
                 else
                 {
