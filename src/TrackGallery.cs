@@ -77,13 +77,13 @@ public class TrackGallery : MonoBehaviour, IPointerClickHandler
         if (isPlay == false) {
 			SoundBar.Instance.MyAudio.Stop();
 			//Сбросить все остальные
-			TrackGallery[] m = FindObjectsOfType<TrackGallery>();
-			for (int i = 0; i < m.Length; i++) {
-				if (m[i].isPlay == true) {
-					m[i].isPlay = false;
-					m[i].transform.Find ("BtnPlay").GetComponent<Image> ().sprite = Play;
-					m[i].transform.Find ("BtnTrash").GetComponent<Image> ().color = Color.white;
-					m[i].gameObject.GetComponent<Image>().color = TrackOff;
+			TrackGallery[] tracks = FindObjectsOfType<TrackGallery>();
+			for (int i = 0; i < tracks.Length; i++) {
+				if (tracks[i].isPlay == true) {
+					tracks[i].isPlay = false;
+					tracks[i].transform.Find ("BtnPlay").GetComponent<Image> ().sprite = Play;
+					tracks[i].transform.Find ("BtnTrash").GetComponent<Image> ().color = Color.white;
+					tracks[i].GetComponent<Image>().color = TrackOff;
 				}
 			}
 
