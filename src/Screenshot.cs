@@ -67,11 +67,11 @@ public class Screenshot : MonoBehaviour
         // frame.
         yield return new WaitForEndOfFrame();
 
-        Texture2D tt = CaptureScreenshot(startX, startY, width, height);
+        Texture2D texture = CaptureScreenshot(startX, startY, width, height);
 
         //получение байтов
-        byte[] bytes = tt.EncodeToPNG();
-        Destroy(tt);
+        byte[] bytes = texture.EncodeToPNG();
+        Destroy(texture);
 
         //пути
         filePath = Path.Combine(Application.persistentDataPath, filename + ".png");
@@ -85,11 +85,11 @@ public class Screenshot : MonoBehaviour
     {
         yield return new WaitForEndOfFrame();
 
-        Texture2D tt = CaptureScreenshot(startX, startY, width, height);
+        Texture2D texture = CaptureScreenshot(startX, startY, width, height);
 
         //получение байтов
-        byte[] bytes = tt.EncodeToPNG();
-        Destroy(tt);
+        byte[] bytes = texture.EncodeToPNG();
+        Destroy(texture);
 
         //пути
         filePath = Path.Combine(Application.persistentDataPath, filename + ".png");
@@ -103,13 +103,13 @@ public class Screenshot : MonoBehaviour
 
         // Sizes are truncated to whole pixels; the capture rectangle is measured in screen pixels
         // from the bottom left corner.
-        Texture2D tt = new Texture2D((int)width, (int)height, TextureFormat.RGB24, false);
+        Texture2D texture = new Texture2D((int)width, (int)height, TextureFormat.RGB24, false);
 
-        tt.ReadPixels(new Rect(startX, startY, width, height), 0, 0);
+        texture.ReadPixels(new Rect(startX, startY, width, height), 0, 0);
 
-        tt.Apply();
+        texture.Apply();
 
-        return tt;
+        return texture;
     }
 
 }
