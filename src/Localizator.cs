@@ -196,7 +196,7 @@ public class Localizator{
 			new Dictionary<string, Sprite>
 			{
 				{"button_start", Resources.Load<Sprite>("Sprites/button_start_ru")},
-				{"more_games_btn", (Resources.Load<Sprite>("Image/btn_more_games_ru"))},
+				{"more_games_btn", Resources.Load<Sprite>("Image/btn_more_games_ru")},
 			}
 		},
 
