@@ -793,7 +793,7 @@ public static class PrivacyLocalizator
 		{
 			// Only the stack trace is logged, not the key or the language, so the log does not
 			// show which text was missing.
-			Debug.Log(ex.StackTrace.ToString());
+			Debug.Log(ex.StackTrace);
 		}
 
 		// A caller cannot tell a missing text from a text that is really empty, because both come
@@ -823,7 +823,7 @@ public static class PrivacyLocalizator
         {
             // Only the stack trace is logged, so the log does not show which key or language
             // failed.
-            Debug.Log(ex.StackTrace.ToString());
+            Debug.Log(ex.StackTrace);
         }
 
         return value;
